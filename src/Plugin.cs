@@ -14,9 +14,6 @@ namespace NoInfernalGreed
         private Harmony harmony;
         private static bool loggedExclusion;
         private static ManualLogSource log;
-        public Plugin()
-        {
-        }
 
         private void Awake()
         {
